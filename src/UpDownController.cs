@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class UpDownController : MonoBehaviour {
+	public GUISkin mySkin;
+	float w = Screen.width, h = Screen.height;
+	float  i = 1f;
+	bool nn;
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnGUI() {	
+        // i counts steps and is kept within 1 to 160, at 0.015 units per step. Maximum travel is
+        // 159 x 0.015 = 2.385 units above the start. Both buttons use w for width and height, so
+        // they are square.
+        if (GUI.RepeatButton(new Rect(w * 0.02f, h * 0.20f, w * 0.08f, w * 0.08f),string.Empty, mySkin.customStyles[0]))
+        {
+            if (i < 160)
+            {
+				transform.Translate(Vector3.up*0.015f, Space.World);
+				i++;
+			}
+		}
+		if (GUI.RepeatButton(new Rect(w * 0.02f, h * 0.375f, w * 0.08f, w * 0.08f),string.Empty,mySkin.customStyles[1])){
+						
+			if(i>1)
+			{
+				transform.Translate(Vector3.down*0.015f, Space.World);
+				i--;
+			}
+		}
+	}
+}
