@@ -194,6 +194,11 @@ public class LevelTests {
 		output = Run.Then ("click 540 880; wait 3; screen");
 		Assert.DoesNotContain ("style 5", output);
 		Assert.Contains ("Text timer \"Time Left: 52\"", output);
+		output = Run.Then ("press Press; click 540 1150; wait 0.1; screen");
+		Assert.Contains ("scene: Scene 1", output);
+		Assert.DoesNotContain ("style 5", output);
+		Assert.Contains ("scene: StartScene", Run.Then ("press Press; click 540 1450"));
+		Run.Then ("load Scene 1");
 		Assert.DoesNotContain ("style 5", Run.Then ("enter fail Box; press Press; wait 1; screen"));
 	}
 
