@@ -8,10 +8,10 @@ public class LevelManager : MonoBehaviour {
     public Texture BG;
     public GUISkin mySkin;
     /// <summary>
-    /// Read once when the component is created. Every rect below is a fraction of these, so the
-    /// layout keeps that screen size for the component's lifetime.
+    /// Read on each OnGUI call. Every rect below is a fraction of these, so the layout follows
+    /// the screen as it resizes or rotates.
     /// </summary>
-    float  w=  Screen.width,h=    Screen.height;
+    float  w,h;
 	
     /// <summary>
     /// first/second pick the page and right/left pick which arrow shows. They always flip in pairs,
@@ -30,6 +30,7 @@ public class LevelManager : MonoBehaviour {
 	}
     void OnGUI()
     {
+        w = Screen.width; h = Screen.height;
         // Full-screen background, then the title label, 0.1 w wide, placed from x = 0.45 w so it
         // sits centred near the top.
         GUI.Box(new Rect(0, 0, w, h),string.Empty, mySkin.customStyles[17]);

@@ -36,7 +36,7 @@ public class LoadingBar : MonoBehaviour {
 		if (loadingLevel) 
 		{ 
 			progress = async.progress; 
-			GUI.DrawTexture(new Rect(45,1050,610 * Mathf.Clamp01(progress),15), progressBar);
+			GUI.DrawTexture(new Rect(15,1050,610 * Mathf.Clamp01(progress),15), progressBar);
 		} 
 	}
 

@@ -50,8 +50,8 @@ public class Timer : MonoBehaviour {
 			Time.timeScale=1;
 		}
 
-		// if time lesser than 0,failed level
-		if (targetTime <= 0f || leveFailier.failer || Winner.failerCheck) 
+		// if time lesser than 0 before all containers are carried,failed level
+		if ((targetTime <= 0f && !Winner.carriedAll) || leveFailier.failer || Winner.failerCheck) 
 		{
 			failed = true;
 			// count is shared by the fail and win paths, so the ad flag is raised at most once per

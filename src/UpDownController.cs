@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class UpDownController : MonoBehaviour {
 	public GUISkin mySkin;
-	float w = Screen.width, h = Screen.height;
+	float w, h;
 	float  i = 1f;
 	bool nn;
 
@@ -17,6 +17,8 @@ public class UpDownController : MonoBehaviour {
 	}
 	
 	void OnGUI() {	
+		// The size is read each frame, so a resize or rotation moves the buttons.
+		w = Screen.width; h = Screen.height;
         // i counts steps and is kept within 1 to 160, at 0.015 units per step. Maximum travel is
         // 159 x 0.015 = 2.385 units above the start. Both buttons use w for width and height, so
         // they are square.

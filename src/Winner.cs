@@ -9,11 +9,13 @@ public class Winner : MonoBehaviour {
 	public Text ConRemainder;
 	int compareWinner;
 	/// <summary>
-	/// Both flags are static and are reset in Start, so a reload does not carry over the previous
+	/// The flags are static and are reset in Start, so a reload does not carry over the previous
 	/// outcome.
 	/// </summary>
 	public static bool winnerCheck=false;
 	public static bool failerCheck;
+	// Raised as the last container arrives, so the countdown can no longer fail the level.
+	public static bool carriedAll;
 
 	float WinWaitInterval = 2f;
 	
@@ -22,6 +24,7 @@ public class Winner : MonoBehaviour {
 		compareWinner = 0;
 		winnerCheck = false;
 		failerCheck = false;
+		carriedAll = false;
 	}
 	
 	// Update is called once per frame
@@ -44,6 +47,7 @@ public class Winner : MonoBehaviour {
 		// if carried all,win level.
 		if(compareWinner==levelWinner)
 		{
+				carriedAll = true;
 				StartCoroutine(MoveToNextLevel());
 
 		}

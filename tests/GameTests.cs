@@ -97,6 +97,9 @@ public class LevelSelectTests {
 		output = Run.Then ("click 50 960; wait 0.02; screen");
 		Assert.Contains ("style 14", output);
 		Assert.Contains ("\"01\"", output);
+		// The screen turns: the arrows move with it.
+		Screen.width = 1920; Screen.height = 1080;
+		Assert.Contains ("style 15", Run.Then ("click 1870 540; wait 0.02; screen"));
 	}
 
 	[Fact]
@@ -114,10 +117,10 @@ public class LevelSelectTests {
 	[Fact]
 	void ChosenLevelLoadsWithAGrowingBar () {
 		string output = Run.Play ("press Play; click 190 480; screen");
-		Assert.Contains ("Texture \"\" style - at 45 1050 0 15", output);
+		Assert.Contains ("Texture \"\" style - at 15 1050 0 15", output);
 		foreach (string width in new[] { "152.5", "305", "457.5", "610" }) {
 			output = Run.Then ("wait 0.0167; screen");
-			Assert.Contains ("Texture \"\" style - at 45 1050 " + width + " 15", output);
+			Assert.Contains ("Texture \"\" style - at 15 1050 " + width + " 15", output);
 		}
 		Assert.Contains ("scene: Scene 1", output);
 	}
@@ -151,6 +154,10 @@ public class LevelTests {
 		Assert.DoesNotContain ("destroyed Box", output);
 		Assert.DoesNotContain ("style 6", Run.Then ("enter win Container; wait 1.9; screen"));
 		Assert.Contains ("Box \"\" style 6 at 162 288 756 1344", Run.Then ("wait 0.2; screen"));
+		// The countdown runs out during the 2 s.
+		output = Run.Play ("load Scene 1; wait 58.5; " + Run.Win + "; screen");
+		Assert.Contains ("style 6", output);
+		Assert.DoesNotContain ("style 7", output);
 	}
 
 	[Fact]
@@ -208,6 +215,9 @@ public class LevelTests {
 		Assert.Equal (0.9, Run.Hook (Run.Then ("hold 50 420 1; screen")), 4);
 		Assert.Equal (2.385, Run.Hook (Run.Then ("hold 50 420 5; screen")), 4);
 		Assert.Equal (0, Run.Hook (Run.Then ("hold 50 750 5; screen")), 4);
+		// The screen turns: the up button moves with it.
+		Screen.width = 1920; Screen.height = 1080;
+		Assert.Equal (0.9, Run.Hook (Run.Then ("hold 60 250 1; screen")), 4);
 	}
 
 	[Fact]
