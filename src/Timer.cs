@@ -117,8 +117,7 @@ public class Timer : MonoBehaviour {
 		yield return new WaitForSeconds(0f);
 		// The next level is the current build index plus 1, so levels must sit consecutively in
 		// the build order.
-		int nextL=Application.loadedLevel;
-		Application.LoadLevel(nextL+1);
+		Application.LoadLevel(Application.loadedLevel+1);
 	}
     void OnGUI()
     {        
