@@ -17,14 +17,14 @@ public class circle : MonoBehaviour {
 	/// Static coroutine, so a MonoBehaviour must run it with StartCoroutine. It loads by build
 	/// index, not by name.
 	/// </summary>
-	public static IEnumerator Load(int l)
+	public static IEnumerator Load(int level)
 	{
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Small);
 		Handheld.StartActivityIndicator();
 
 	
 		yield return new WaitForSeconds(0f);
-		Application.LoadLevel(l);
-		Debug.LogWarning(l);
+		Application.LoadLevel(level);
+		Debug.LogWarning(level);
 	}
 }
